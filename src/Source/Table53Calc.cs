@@ -123,6 +123,7 @@ namespace ThermoTabCalc.Source
         {
             double dPressObsPSIG = 0.0;
             double dCplAlt = 0.0;
+            double dFpAlt = 0.0;
             double dDenBase60 = 0.0;
             double dPo = 0.0;
             double dFp = 0.0;
@@ -153,7 +154,7 @@ namespace ThermoTabCalc.Source
             // Runs at the base temperature and zero pressure. dMultPreRound receives the 60
             // °F-to-base factor, and dPo receives the CTL used as divisor below.
             Table6Calc.ComputeAltCond(iProductType, dDenBase60, dMetTempBase, dPressObsPSIG,
-                    ref pdAlphaBase, ref dPo, ref dCplAlt, ref dFp, ref dMultPreRound);
+                    ref pdAlphaBase, ref dPo, ref dCplAlt, ref dFpAlt, ref dMultPreRound);
 
             // Base density is the 60 °F density multiplied by the factor from 60 °F to the metric
             // base temperature.
