@@ -77,10 +77,12 @@ namespace ThermoTabCalc.Tests
             Assert.Equal(1.0, Table24Calc.Table24C(60.0, 0.0005), 9);
             Assert.Equal(1.0, Table24Calc.Table24D(60.0, 0.90), 5);
 
-            Assert.Equal(ThermoConstants.TC_SUCCESS, Table24Calc.CheckTable24AInput(100.0, 0.85));
-            Assert.Equal(ThermoConstants.TC_INPRODDENLOLIM, Table24Calc.CheckTable24BInput(100.0, 0.6));
-            Assert.Equal(ThermoConstants.TC_INALPHALOLIM, Table24Calc.CheckTable24CInput(100.0, 0.0001));
-            Assert.Equal(ThermoConstants.TC_INPRODDENLOLIM, Table24Calc.CheckTable24DInput(100.0, 0.8));
+            // 24C answers through table 6; all letters give the numbering of Defines.
+            Assert.Equal(Defines.TAB24_INPUT_OK, Table24Calc.CheckTable24AInput(100.0, 0.85));
+            Assert.Equal(Defines.TAB24_INPUT_DEN_LOW, Table24Calc.CheckTable24BInput(100.0, 0.6));
+            Assert.Equal(Defines.TAB6_INPUT_ALPHA_LOW, Table24Calc.CheckTable24CInput(100.0, 0.0001));
+            Assert.Equal(Defines.TAB24_INPUT_TEMP_LOW, Table24Calc.CheckTable24DInput(-100.0, 0.9));
+            Assert.Equal(Defines.TAB24_INPUT_TEMP_HIGH, Table24Calc.CheckTable24CInput(400.0, 0.0005));
         }
 
         [Fact]
@@ -212,7 +214,10 @@ namespace ThermoTabCalc.Tests
             Assert.Equal(ThermoConstants.TC_INPRODDENHILIM, Table5Calc.CheckTable5AInput(400.0, -50.0));
 
             Assert.Equal(-999.0, Table5Calc.Table5A(400.0, 30.0));
+            // Both pass the observed density check, but their density at 60 °F is below the base
+            // range (610.6 kg/m3 for B, 800.9 kg/m3 for D).
             Assert.Equal(-999.0, Table5Calc.Table5B(60.0, 120.0));
+            Assert.Equal(-999.0, Table5Calc.Table5D(60.0, 50.0));
             Assert.Equal(Defines.INVALID_OUTPUT, Table6Calc.Table6A(400.0, 30.0));
             Assert.Equal(Defines.INVALID_OUTPUT, Table6Calc.Table6C(60.0, 0.0001));
         }
