@@ -67,6 +67,8 @@ namespace ThermoTabCalc.Tests
             Assert.Equal(ThermoConstants.TC_SUCCESS, Table23Calc.CheckTable23AInput(100.0, 0.85));
             Assert.Equal(ThermoConstants.TC_INPRODDENHILIM, Table23Calc.CheckTable23BInput(100.0, 1.3));
             Assert.Equal(ThermoConstants.TC_INPRODDENLOLIM, Table23Calc.CheckTable23DInput(100.0, 0.7));
+            // A failed solve gives the missing-data value, not a converted density.
+            Assert.Equal(ThermoConstants.TC_MISSING_DATA, Table23Calc.Table23A(60.0, 0.3));
         }
 
         [Fact]
@@ -106,6 +108,14 @@ namespace ThermoTabCalc.Tests
             Assert.Equal(ThermoConstants.TC_INPRODDENHILIM, Table53Calc.CheckTable53BInput(40.0, 1300.0));
             Assert.Equal(ThermoConstants.TC_INALPHAHILIM, Table53Calc.CheckTable53CInput(40.0, 0.002));
             Assert.Equal(ThermoConstants.TC_INPRODDENLOLIM, Table53Calc.CheckTable53DInput(40.0, 700.0));
+
+            // A failed solve gives the missing-data value and a failure status.
+            Assert.Equal(ThermoConstants.TC_MISSING_DATA, Table53Calc.Table53A(20.0, 400.0));
+            Assert.Equal(ThermoConstants.TC_MISSING_DATA, Table59Calc.Table59A(20.0, 400.0));
+            double dAlpha = 0, dCtl = 0, dCpl = 0, dFp = 0, dCtpl = 0;
+            Assert.Equal(ThermoConstants.TC_FAILURE, Table53Calc.ComputeBaseCondMetric(ThermoConstants.TC_PROD_CRUDE_OIL,
+                400.0, 20.0, 15.0, 0.0, ref dAlpha, ref dDenBase, ref dCtl, ref dCpl, ref dFp, ref dCtpl));
+            Assert.All(new[] { dDenBase, dCtl, dCpl, dFp, dCtpl }, d => Assert.Equal(ThermoConstants.TC_MISSING_DATA, d));
         }
 
         [Fact]
@@ -121,6 +131,9 @@ namespace ThermoTabCalc.Tests
             Assert.Equal(ThermoConstants.TC_INPRODDENLOLIM, Table54Calc.CheckTable54BInput(40.0, 600.0));
             Assert.Equal(ThermoConstants.TC_INALPHALOLIM, Table54Calc.CheckTable54CInput(40.0, 0.0003));
             Assert.Equal(ThermoConstants.TC_INPRODDENLOLIM, Table54Calc.CheckTable54DInput(40.0, 800.0));
+            // A base density the solver rejects gives the missing-data value.
+            Assert.Equal(ThermoConstants.TC_MISSING_DATA, Table54Calc.Table54A(20.0, 500.0));
+            Assert.Equal(ThermoConstants.TC_MISSING_DATA, Table60Calc.Table60A(20.0, 500.0));
         }
 
         [Fact]

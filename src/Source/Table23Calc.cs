@@ -141,13 +141,12 @@ namespace ThermoTabCalc.Source
             dDenObs = ConversionDefines.REL_DEN60_TO_DEN60(dRelDenObs);
 
 
-            // The returned status is not acted on. On failure, dDenAt60 holds the TC_MISSING_DATA
-            // value written by ComputeBaseCond, and that value is converted below.
+            // A failed solve returns TC_MISSING_DATA unconverted.
             if(Table5Calc.ComputeBaseCond(iProductType, dDenObs, dTempObs, dBaseTemp,
                     dPoint, ref dDenAt60, ref dCtl,
-                    ref dPoint, ref dCorrVp, ref dCtpl, ref shConverge) == 0)
+                    ref dPoint, ref dCorrVp, ref dCtpl, ref shConverge) != ThermoConstants.TC_SUCCESS)
             {
-
+                return ThermoConstants.TC_MISSING_DATA;
             }
 
             dRelDenAt60 = ConversionDefines.DEN60_TO_REL_DEN60(dDenAt60);

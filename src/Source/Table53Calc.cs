@@ -141,14 +141,15 @@ namespace ThermoTabCalc.Source
             pdAlphaBase = pdAlphaBase / 1.8;
 
             if (Table5Calc.ComputeBaseCond(iProductType, dMetDenObs, dMetTempObs, dMetPressObs, pdAlphaBase,
-                    ref dDenBase60, ref dCtl, ref dCpl, ref dFp, ref dCtpl, ref shConverge) == 0)
+                    ref dDenBase60, ref dCtl, ref dCpl, ref dFp, ref dCtpl, ref shConverge) != ThermoConstants.TC_SUCCESS)
             {
-                // These missing-data values are overwritten unconditionally further down, so after
-                // a failed solve they do not survive to the caller.
+                pdMetDenBase = ThermoConstants.TC_MISSING_DATA;
                 pdCtl = ThermoConstants.TC_MISSING_DATA;
                 pdCpl = ThermoConstants.TC_MISSING_DATA;
                 pdFp = ThermoConstants.TC_MISSING_DATA;
                 pdCtpl = ThermoConstants.TC_MISSING_DATA;
+
+                return (ThermoConstants.TC_FAILURE);
             }
 
             // Runs at the base temperature and zero pressure. dMultPreRound receives the 60

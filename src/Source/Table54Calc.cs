@@ -94,7 +94,7 @@ namespace ThermoTabCalc.Source
         }
         /// <summary>
         /// Also used by Table 60 with a 20 °C base. Returns the CTL ratio at zero pressure, rounded
-        /// with unit index 10, which is 0.00001.
+        /// with unit index 10, which is 0.00001, or -999.0 unrounded when the base solve fails.
         /// </summary>
         static public double Table54(double dTempObs, double dDenBase, double dAlphaBase, double dBaseTemp, int iProductType)
         {
@@ -104,10 +104,11 @@ namespace ThermoTabCalc.Source
             double dFp = 0.0;
             double dCtpl = 0.0;
 
-            ComputeAltCondMetric(iProductType, dDenBase, dBaseTemp, dTempObs, dAllowZero,
-                    ref dAlphaBase, ref dCtl, ref dCpl, ref dFp, ref dCtpl);
-
-            dCtl = Conversion.RoundCh11(10, dCtl);
+            if (ComputeAltCondMetric(iProductType, dDenBase, dBaseTemp, dTempObs, dAllowZero,
+                    ref dAlphaBase, ref dCtl, ref dCpl, ref dFp, ref dCtpl) == ThermoConstants.TC_SUCCESS)
+            {
+                dCtl = Conversion.RoundCh11(10, dCtl);
+            }
 
             return dCtl;
         }
@@ -139,14 +140,14 @@ namespace ThermoTabCalc.Source
             // The base-condition solve always uses zero pressure, because dAltPressPSIG is never
             // assigned.
             if (Table5Calc.ComputeBaseCond(iProductType, dMetDenBase, dMetBaseTemp, dAltPressPSIG,
-                    pdAlphaBase, ref dDenBase60, ref dCtl60, ref dCpl60, ref dFp, ref dMultPreRound, ref shConverge) == 0)
+                    pdAlphaBase, ref dDenBase60, ref dCtl60, ref dCpl60, ref dFp, ref dMultPreRound, ref shConverge) != ThermoConstants.TC_SUCCESS)
             {
-                // Overwritten unconditionally below, so a failed solve does not leave these values
-                // for the caller.
                 pdCtl = ThermoConstants.TC_MISSING_DATA;
                 pdCpl = ThermoConstants.TC_MISSING_DATA;
                 pdFp = ThermoConstants.TC_MISSING_DATA;
                 pdCtpl = ThermoConstants.TC_MISSING_DATA;
+
+                return (ThermoConstants.TC_FAILURE);
             }
 
             Table6Calc.ComputeAltCond(iProductType, dDenBase60, dTempObs, dAltPress,
