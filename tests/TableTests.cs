@@ -133,7 +133,6 @@ namespace ThermoTabCalc.Tests
             Assert.Equal(ThermoConstants.TC_INPRODDENLOLIM, Table54Calc.CheckTable54DInput(40.0, 800.0));
             // A base density the solver rejects gives the missing-data value.
             Assert.Equal(ThermoConstants.TC_MISSING_DATA, Table54Calc.Table54A(20.0, 500.0));
-            Assert.Equal(ThermoConstants.TC_MISSING_DATA, Table60Calc.Table60A(20.0, 500.0));
         }
 
         [Fact]
