@@ -49,7 +49,7 @@ namespace ThermoTabCalc.Source
             }
 
             // Scales the temperature so the polynomial argument is t/630.
-            dTemp = (double)dTemp / (double)630;
+            dTemp = dTemp / 630;
 
             // Horner evaluation, starting from the top coefficient and folding in each lower one.
             dSum = dDevCoefficients[DEG_COEF_MAX];

@@ -175,11 +175,11 @@ namespace ThermoTabCalc.Source
         {
             int iRetVal = ThermoConstants.TC_SUCCESS;
 
-            if (dTempObs < (double)ThermoConstants.TC_MIN_TEMP_C)
+            if (dTempObs < ThermoConstants.TC_MIN_TEMP_C)
             {
                 iRetVal = ThermoConstants.TC_INTEMPLOLIM;
             }
-            else if (dTempObs > (double)ThermoConstants.TC_MAX_TEMP_C)
+            else if (dTempObs > ThermoConstants.TC_MAX_TEMP_C)
             {
                 iRetVal = ThermoConstants.TC_INTEMPHILIM;
             }

@@ -298,11 +298,11 @@ namespace ThermoTabCalc.Source
                 IRetVal = ThermoConstants.TC_INTEMPHILIM;
             }
 
-            if (dPSIGObs < (double)ThermoConstants.TC_MIN_PSI)
+            if (dPSIGObs < ThermoConstants.TC_MIN_PSI)
             {
                 IRetVal = ThermoConstants.TC_INPRESSLOLIM;
             }
-            else if (dPSIGObs > (double)ThermoConstants.TC_MAX_PSI)
+            else if (dPSIGObs > ThermoConstants.TC_MAX_PSI)
             {
                 IRetVal = ThermoConstants.TC_INPRESSHILIM;
             }
