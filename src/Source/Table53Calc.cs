@@ -109,7 +109,7 @@ namespace ThermoTabCalc.Source
             ComputeBaseCondMetric(iProductType, dDenObs, dTempObs, dBaseTemp,
                     dTempOffsetObs, ref dAlphaBase, ref dMetDenBase, ref dCtl, ref dCpl, ref dFp, ref dCtpl);
 
-            dMetDenBase = Conversion.RoundCh11(2, dMetDenBase);
+            dMetDenBase = Conversion.RoundCh11(Defines.ROUND_DEN_KG_M, dMetDenBase);
 
             return dMetDenBase;
         }

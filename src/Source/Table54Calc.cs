@@ -107,7 +107,7 @@ namespace ThermoTabCalc.Source
             if (ComputeAltCondMetric(iProductType, dDenBase, dBaseTemp, dTempObs, dAllowZero,
                     ref dAlphaBase, ref dCtl, ref dCpl, ref dFp, ref dCtpl) == ThermoConstants.TC_SUCCESS)
             {
-                dCtl = Conversion.RoundCh11(10, dCtl);
+                dCtl = Conversion.RoundCh11(Defines.ROUND_CORR_CTL, dCtl);
             }
 
             return dCtl;

@@ -91,7 +91,7 @@ namespace ThermoTabCalc.Source
                     dTempOffsetObs, ref dAlphaBase, ref dMetDenBase, ref dCtl, ref dCpl, ref dFp, ref dCtpl);
 
 
-            dMetDenBase = Conversion.RoundCh11(2, dMetDenBase);
+            dMetDenBase = Conversion.RoundCh11(Defines.ROUND_DEN_KG_M, dMetDenBase);
 
             return dMetDenBase;
         }

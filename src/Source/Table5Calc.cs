@@ -108,14 +108,14 @@ namespace ThermoTabCalc.Source
             if (ComputeBaseCond(iProdType, dDenObs, dTempObs, dPSIGObs, dAlpha60, ref dDen60,
                ref dCtl, ref dCpl, ref dFp, ref dCtpl, ref shConverge) != ThermoConstants.TC_SUCCESS)
             {
-                dAPIObsTmp = -999.0;
+                dAPIObsTmp = ThermoConstants.TC_MISSING_DATA;
 
                 return dAPIObsTmp;
             }
 
             dAPIObsTmp = ConversionDefines.DEN60_TO_API(dDen60);
 
-            dAPIObsTmp = Conversion.RoundCh11(0, dAPIObsTmp);
+            dAPIObsTmp = Conversion.RoundCh11(Defines.ROUND_DEN_API, dAPIObsTmp);
 
             return dAPIObsTmp;
         }
@@ -377,7 +377,7 @@ namespace ThermoTabCalc.Source
                     dDen60Guess = dDenObs;
                     break;
                 default:
-                    dDen60Guess = 00;
+                    dDen60Guess = 0.0;
                     iRetVal = ThermoConstants.TC_FAILURE;
                     break;
             }
@@ -448,7 +448,7 @@ namespace ThermoTabCalc.Source
                     {
                         dM = 8.5;
                     }
-                    else if (dDen60LstGuess >= 610.6)
+                    else if (dDen60LstGuess >= ThermoConstants.TC_MIN_BASE_DEN)
                     {
                         dM = 1.5;
                     }

@@ -244,7 +244,7 @@ namespace ThermoTabCalc.Source
       double dAltTempIPTS68 = 0, dDen = 0;
 
       /** Convert DAlt temp from 90 to 68 **/
-      dAltTempIPTS68 = Conversion.ITS90ToIPTS68(dAltTemp, Defines.FAHRENHEIT, 0);
+      dAltTempIPTS68 = Conversion.ITS90ToIPTS68(dAltTemp, Defines.FAHRENHEIT, Defines.FAHRENHEIT);
 
       // For non-special products, this replaces pdAlpha60 with a value derived from dDen60. Any
       // alpha the caller passed in is discarded.
@@ -287,11 +287,11 @@ namespace ThermoTabCalc.Source
       {
         iRet = Defines.TAB6_INPUT_TEMP_HIGH;
       }
-      if (dAltPSIG < 0.0)
+      if (dAltPSIG < ThermoConstants.TC_MIN_PSI)
       {
         iRet = Defines.TAB6_INPUT_PRESS_LOW;
       }
-      else if (dAltPSIG > 1500.0)
+      else if (dAltPSIG > ThermoConstants.TC_MAX_PSI)
       {
         iRet = Defines.TAB6_INPUT_PRESS_HIGH;
       }
@@ -303,21 +303,21 @@ namespace ThermoTabCalc.Source
         case Defines.TAB_6B:
           // Because TAB_6A equals GEN_CRUDE_OIL and TAB_6B equals GEN_PROD, these cases also cover
           // the general crude and products codes.
-          if (dDen60 < 610.6)
+          if (dDen60 < ThermoConstants.TC_MIN_BASE_DEN)
           {
             iRet = Defines.TAB6_INPUT_DEN_LOW;
           }
-          else if (dDen60 > 1163.5)
+          else if (dDen60 > ThermoConstants.TC_MAX_BASE_DEN)
           {
             iRet = Defines.TAB6_INPUT_DEN_HIGH;
           }
           break;
         case Defines.GEN_LUBE_OIL:
-          if (dDen60 < 800.9)
+          if (dDen60 < ThermoConstants.TC_MIN_BASE_DEN_LNG)
           {
             iRet = Defines.TAB6_INPUT_DEN_LOW;
           }
-          else if (dDen60 > 1163.5)
+          else if (dDen60 > ThermoConstants.TC_MAX_BASE_DEN)
           {
             iRet = Defines.TAB6_INPUT_DEN_HIGH;
           }
