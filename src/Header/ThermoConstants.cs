@@ -60,11 +60,11 @@ namespace ThermoTabCalc.Header
     /// <summary>
     /// Enumeration for lubricating oils (tables D)
     /// </summary>
-    public const int TC_PROD_LNG = 2;
+    public const int TC_PROD_LUBE_OIL = 2;
     /// <summary>
     /// Enumeration for special applications by alpha (tables C)
     /// </summary>
-    public const int TC_PROD_LUBE_OIL = 3;
+    public const int TC_PROD_SPECIAL_APPS = 3;
     #endregion
 
     #region Units and Limits
@@ -99,7 +99,7 @@ namespace ThermoTabCalc.Header
     /// <summary>
     /// Lowest density at 60 °F in kg/m3 for lubricating oils
     /// </summary>
-    public const double TC_MIN_BASE_DEN_LNG = 800.9;
+    public const double TC_MIN_BASE_DEN_LUBE_OIL = 800.9;
     /// <summary>
     /// Value returned for missing or invalid data
     /// </summary>

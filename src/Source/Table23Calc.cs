@@ -32,7 +32,7 @@ namespace ThermoTabCalc.Source
         {
             int iRetVal = ThermoConstants.TC_SUCCESS;
 
-            int ProductType = ThermoConstants.TC_PROD_LNG;
+            int ProductType = ThermoConstants.TC_PROD_LUBE_OIL;
 
             iRetVal = CheckTable23Input(dTempObs, dRelDenObs, ProductType);
 
@@ -62,7 +62,7 @@ namespace ThermoTabCalc.Source
                     dMinRelDen = 0.4709;
                     dMaxRelDen = 1.2065;
                     break;
-                case ThermoConstants.TC_PROD_LNG:
+                case ThermoConstants.TC_PROD_LUBE_OIL:
                     dMinRelDen = 0.7151;
                     dMaxRelDen = 1.2053;
                     break;
@@ -116,7 +116,7 @@ namespace ThermoTabCalc.Source
         static public double Table23D(double dTempObs, double dRelDenObs)
         {
             double dRelDenAt60;
-            int iProductType = ThermoConstants.TC_PROD_LNG;
+            int iProductType = ThermoConstants.TC_PROD_LUBE_OIL;
 
             dRelDenAt60 = Table23(dTempObs, dRelDenObs, iProductType);
 

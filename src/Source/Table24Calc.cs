@@ -29,7 +29,7 @@ namespace ThermoTabCalc.Source
             return iRetVal;
         }
         /// <summary>
-        /// Lube oil is checked on its alpha by the Table 6 rules instead of on density.
+        /// Special applications are checked on their alpha by the Table 6 rules instead of on density.
         /// </summary>
         static public int CheckTable24CInput(double dTempObs, double dAlpha60)
         {
@@ -39,7 +39,7 @@ namespace ThermoTabCalc.Source
         {
             int iRetVal = ThermoConstants.TC_SUCCESS;
 
-            int ProductType = ThermoConstants.TC_PROD_LNG;
+            int ProductType = ThermoConstants.TC_PROD_LUBE_OIL;
 
             iRetVal = CheckTable24Input(dTempObs, dRelDen60, ProductType);
 
@@ -69,7 +69,7 @@ namespace ThermoTabCalc.Source
                     dMinRelDen = 0.6113;
                     dMaxRelDen = 1.1646;
                     break;
-                case ThermoConstants.TC_PROD_LNG:
+                case ThermoConstants.TC_PROD_LUBE_OIL:
                     dMinRelDen = 0.8017;
                     dMaxRelDen = 1.1646;
                     break;
@@ -118,13 +118,13 @@ namespace ThermoTabCalc.Source
             return dRelDenObs;
         }
         /// <summary>
-        /// The lube oil result depends on alpha; the fixed relative density is passed as it stands.
+        /// The special applications result depends on alpha; the fixed relative density is passed as it stands.
         /// </summary>
         static public double Table24C(double dTempObs, double dAlpha60)
         {
             double dRelDenObs;
             double dRelDen60 = 10.0;
-            int iProductType = ThermoConstants.TC_PROD_LUBE_OIL;
+            int iProductType = ThermoConstants.TC_PROD_SPECIAL_APPS;
 
             dRelDenObs = Table6Calc.Table6(dTempObs, dRelDen60, dAlpha60, iProductType);
 
@@ -133,7 +133,7 @@ namespace ThermoTabCalc.Source
         static public double Table24D(double dTempObs, double dRelDen60)
         {
             double dRelDenObs;
-            int iProductType = ThermoConstants.TC_PROD_LNG;
+            int iProductType = ThermoConstants.TC_PROD_LUBE_OIL;
 
             dRelDenObs = Table24(dTempObs, dRelDen60, iProductType);
 

@@ -28,12 +28,12 @@ namespace ThermoTabCalc.Source
             return iRetVal;
         }
         /// <summary>
-        /// Lube oil is checked only on alpha, so a fixed density is supplied.
+        /// Special applications are checked only on alpha, so a fixed density is supplied.
         /// </summary>
         static public int CheckTable53CInput(double dTempObs, double dAlphaBase)
         {
             double dDenObs = 999.016;
-            int iProductType = ThermoConstants.TC_PROD_LUBE_OIL;
+            int iProductType = ThermoConstants.TC_PROD_SPECIAL_APPS;
             int iRetVal = ThermoConstants.TC_SUCCESS;
 
             iRetVal = CheckTable53Input(iProductType, dDenObs, dTempObs, dAlphaBase);
@@ -43,7 +43,7 @@ namespace ThermoTabCalc.Source
         static public int CheckTable53DInput(double dTempObs, double dDenObs)
         {
             double dAlphaBase = 0.0;
-            int iProductType = ThermoConstants.TC_PROD_LNG;
+            int iProductType = ThermoConstants.TC_PROD_LUBE_OIL;
             int iRetVal = ThermoConstants.TC_SUCCESS;
 
             iRetVal = CheckTable53Input(iProductType, dDenObs, dTempObs, dAlphaBase);
@@ -77,7 +77,7 @@ namespace ThermoTabCalc.Source
             double dBaseDen;
             double dDenObs = 999.016;
             double dBaseTemp = 15.0;
-            int iProductType = ThermoConstants.TC_PROD_LUBE_OIL;
+            int iProductType = ThermoConstants.TC_PROD_SPECIAL_APPS;
 
             dBaseDen = Table53(dTempObs, dDenObs, dAlphaBase, dBaseTemp, iProductType);
 
@@ -88,7 +88,7 @@ namespace ThermoTabCalc.Source
             double dBaseDen;
             double dAlphaBase = 0.0;
             double dBaseTemp = 15.0;
-            int iProductType = ThermoConstants.TC_PROD_LNG;
+            int iProductType = ThermoConstants.TC_PROD_LUBE_OIL;
 
             dBaseDen = Table53(dTempObs, dDenObs, dAlphaBase, dBaseTemp, iProductType);
 
@@ -205,7 +205,7 @@ namespace ThermoTabCalc.Source
                         iRetVal = ThermoConstants.TC_INPRODDENHILIM;
                     }
                     break;
-                case ThermoConstants.TC_PROD_LNG:
+                case ThermoConstants.TC_PROD_LUBE_OIL:
                     if (dDenObs < 714.5)
                     {
                         iRetVal = ThermoConstants.TC_INPRODDENLOLIM;
@@ -215,8 +215,8 @@ namespace ThermoTabCalc.Source
                         iRetVal = ThermoConstants.TC_INPRODDENHILIM;
                     }
                     break;
-                // Lube oil is limited on alpha per °C, not on density.
-                case ThermoConstants.TC_PROD_LUBE_OIL:
+                // Special applications are limited on alpha per °C, not on density.
+                case ThermoConstants.TC_PROD_SPECIAL_APPS:
                     if (dAlphaBase < 0.000414)
                     {
                         iRetVal = ThermoConstants.TC_INALPHALOLIM;

@@ -31,7 +31,7 @@ namespace ThermoTabCalc.Source
         static public int CheckTable54CInput(double dTempObs, double dAlphaBase)
         {
             double dDenBase = 999.016;
-            int iProductType = ThermoConstants.TC_PROD_LUBE_OIL;
+            int iProductType = ThermoConstants.TC_PROD_SPECIAL_APPS;
             int iRetVal = ThermoConstants.TC_SUCCESS;
 
             iRetVal = CheckTable54Input(iProductType, dDenBase, dTempObs, dAlphaBase);
@@ -41,7 +41,7 @@ namespace ThermoTabCalc.Source
         static public int CheckTable54DInput(double dTempObs, double dDenBase)
         {
             double dAlphaBase = 0.0;
-            int iProductType = ThermoConstants.TC_PROD_LNG;
+            int iProductType = ThermoConstants.TC_PROD_LUBE_OIL;
             int iRetVal = ThermoConstants.TC_SUCCESS;
 
             iRetVal = CheckTable54Input(iProductType, dDenBase, dTempObs, dAlphaBase);
@@ -75,7 +75,7 @@ namespace ThermoTabCalc.Source
             double dDenObs;
             double dDenBase = 999.016;
             double dBaseTemp = 15.0;
-            int iProductType = ThermoConstants.TC_PROD_LUBE_OIL;
+            int iProductType = ThermoConstants.TC_PROD_SPECIAL_APPS;
 
             dDenObs = Table54(dTempObs, dDenBase, dAlphaBase, dBaseTemp, iProductType);
 
@@ -86,7 +86,7 @@ namespace ThermoTabCalc.Source
             double dDenObs;
             double dAlphaBase = 0.0;
             double dBaseTemp = 15.0;
-            int iProductType = ThermoConstants.TC_PROD_LNG;
+            int iProductType = ThermoConstants.TC_PROD_LUBE_OIL;
 
             dDenObs = Table54(dTempObs, dDenBase, dAlphaBase, dBaseTemp, iProductType);
 
@@ -199,7 +199,7 @@ namespace ThermoTabCalc.Source
                         iRetVal = ThermoConstants.TC_INPRODDENHILIM;
                     }
                     break;
-                case ThermoConstants.TC_PROD_LNG:
+                case ThermoConstants.TC_PROD_LUBE_OIL:
                     if (dDenBase < 801.3)
                     {
                         iRetVal = ThermoConstants.TC_INPRODDENLOLIM;
@@ -209,7 +209,7 @@ namespace ThermoTabCalc.Source
                         iRetVal = ThermoConstants.TC_INPRODDENHILIM;
                     }
                     break;
-                case ThermoConstants.TC_PROD_LUBE_OIL:
+                case ThermoConstants.TC_PROD_SPECIAL_APPS:
                     if (dAlphaBase < 0.000414)
                     {
                         iRetVal = ThermoConstants.TC_INALPHALOLIM;

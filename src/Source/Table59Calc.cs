@@ -30,7 +30,7 @@ namespace ThermoTabCalc.Source
         static public int CheckTable59DInput(double dTempObs, double dDenObs)
         {
             double dAlphaBase = 0.0;
-            int iProductType = ThermoConstants.TC_PROD_LNG;
+            int iProductType = ThermoConstants.TC_PROD_LUBE_OIL;
             int iRetVal = ThermoConstants.TC_SUCCESS;
 
             iRetVal = Table53Calc.CheckTable53Input(iProductType, dDenObs, dTempObs, dAlphaBase);
@@ -66,7 +66,7 @@ namespace ThermoTabCalc.Source
             double dBaseDen = 0.0;
             double dAlphaBase = 0.0;
             double dBaseTemp = 20.0;
-            int iProductType = ThermoConstants.TC_PROD_LNG;
+            int iProductType = ThermoConstants.TC_PROD_LUBE_OIL;
 
 
             dBaseDen = Table59(dTempObs, dDenObs, dAlphaBase, dBaseTemp, iProductType);

@@ -44,7 +44,7 @@ namespace ThermoTabCalc.Source
             double dDenObs = 0.0;
             double dPSIGObs = 0.0;
             double dAlphaBase = 0.0;
-            int iProductType = ThermoConstants.TC_PROD_LNG;
+            int iProductType = ThermoConstants.TC_PROD_LUBE_OIL;
             int iRetVal = ThermoConstants.TC_SUCCESS;
 
             dDenObs = ConversionDefines.API_TO_DEN(dAPIObs);
@@ -80,7 +80,7 @@ namespace ThermoTabCalc.Source
             double dAlpha60 = 0.0;
 
             double dAPI60;
-            int iProdType = ThermoConstants.TC_PROD_LNG;
+            int iProdType = ThermoConstants.TC_PROD_LUBE_OIL;
 
             dAPI60 = Table5(dTempObs, dAPIObs, dAlpha60, iProdType);
 
@@ -236,8 +236,8 @@ namespace ThermoTabCalc.Source
                 }
             }
 
-            // The final estimate must lie within the base density range for its product. Lube oil
-            // has no density limit.
+            // The final estimate must lie within the base density range for its product. Special
+            // applications have no density limit.
             switch (iProdType)
             {
                 case ThermoConstants.TC_PROD_CRUDE_OIL:
@@ -251,8 +251,8 @@ namespace ThermoTabCalc.Source
                         return (ThermoConstants.TC_FAILURE);
                     }
                     break;
-                case ThermoConstants.TC_PROD_LNG:
-                    if (dDenTestVal < ThermoConstants.TC_MIN_BASE_DEN_LNG)
+                case ThermoConstants.TC_PROD_LUBE_OIL:
+                    if (dDenTestVal < ThermoConstants.TC_MIN_BASE_DEN_LUBE_OIL)
                     {
                         return (ThermoConstants.TC_FAILURE);
                     }
@@ -261,7 +261,7 @@ namespace ThermoTabCalc.Source
                         return (ThermoConstants.TC_FAILURE);
                     }
                     break;
-                case ThermoConstants.TC_PROD_LUBE_OIL:
+                case ThermoConstants.TC_PROD_SPECIAL_APPS:
                     break;
                 default:
                     return (ThermoConstants.TC_FAILURE);
@@ -307,7 +307,7 @@ namespace ThermoTabCalc.Source
                 IRetVal = ThermoConstants.TC_INPRESSHILIM;
             }
 
-            if (iDProdType != ThermoConstants.TC_PROD_LUBE_OIL)
+            if (iDProdType != ThermoConstants.TC_PROD_SPECIAL_APPS)
             {
                 if (dDenObs < dMinDenObs[iDProdType])
                 {
@@ -319,7 +319,7 @@ namespace ThermoTabCalc.Source
                 }
             }
 
-            if (iDProdType == ThermoConstants.TC_PROD_LUBE_OIL)
+            if (iDProdType == ThermoConstants.TC_PROD_SPECIAL_APPS)
             {
                 if (dAlpha60 < 0.00023)
                 {
@@ -359,10 +359,10 @@ namespace ThermoTabCalc.Source
                         dDen60Guess = dDenObs;
                     }
                     break;
-                case ThermoConstants.TC_PROD_LNG:
-                    if (dDenObs < ThermoConstants.TC_MIN_BASE_DEN_LNG)
+                case ThermoConstants.TC_PROD_LUBE_OIL:
+                    if (dDenObs < ThermoConstants.TC_MIN_BASE_DEN_LUBE_OIL)
                     {
-                        dDen60Guess = ThermoConstants.TC_MIN_BASE_DEN_LNG;
+                        dDen60Guess = ThermoConstants.TC_MIN_BASE_DEN_LUBE_OIL;
                     }
                     else if (dDenObs > ThermoConstants.TC_MAX_BASE_DEN)
                     {
@@ -373,7 +373,7 @@ namespace ThermoTabCalc.Source
                         dDen60Guess = dDenObs;
                     }
                     break;
-                case ThermoConstants.TC_PROD_LUBE_OIL:
+                case ThermoConstants.TC_PROD_SPECIAL_APPS:
                     dDen60Guess = dDenObs;
                     break;
                 default:
@@ -453,10 +453,10 @@ namespace ThermoTabCalc.Source
                         dM = 1.5;
                     }
                     break;
-                case ThermoConstants.TC_PROD_LNG:
+                case ThermoConstants.TC_PROD_LUBE_OIL:
                     dM = 1;
                     break;
-                case ThermoConstants.TC_PROD_LUBE_OIL:
+                case ThermoConstants.TC_PROD_SPECIAL_APPS:
                     dM = 0;
                     break;
                 default:
@@ -489,17 +489,17 @@ namespace ThermoTabCalc.Source
                         dDen60 = ThermoConstants.TC_MAX_BASE_DEN;
                     }
                     break;
-                case ThermoConstants.TC_PROD_LNG:
-                    if (dDen60 < ThermoConstants.TC_MIN_BASE_DEN_LNG)
+                case ThermoConstants.TC_PROD_LUBE_OIL:
+                    if (dDen60 < ThermoConstants.TC_MIN_BASE_DEN_LUBE_OIL)
                     {
-                        dDen60 = ThermoConstants.TC_MIN_BASE_DEN_LNG;
+                        dDen60 = ThermoConstants.TC_MIN_BASE_DEN_LUBE_OIL;
                     }
                     else if (dDen60 > ThermoConstants.TC_MAX_BASE_DEN)
                     {
                         dDen60 = ThermoConstants.TC_MAX_BASE_DEN;
                     }
                     break;
-                case ThermoConstants.TC_PROD_LUBE_OIL:
+                case ThermoConstants.TC_PROD_SPECIAL_APPS:
                     break;
                 default:
                     return (ThermoConstants.TC_MISSING_DATA);

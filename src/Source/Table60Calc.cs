@@ -29,7 +29,7 @@ namespace ThermoTabCalc.Source
         static public int CheckTable60CInput(double dTempObs, double dAlphaBase)
         {
             double dDenBase = 999.016;
-            int iProductType = ThermoConstants.TC_PROD_LUBE_OIL;
+            int iProductType = ThermoConstants.TC_PROD_SPECIAL_APPS;
             int iRetVal = ThermoConstants.TC_SUCCESS;
 
             iRetVal = CheckTable60Input(iProductType, dDenBase, dTempObs, dAlphaBase);
@@ -39,7 +39,7 @@ namespace ThermoTabCalc.Source
         static public int CheckTable60DInput(double dTempObs, double dDenBase)
         {
             double dAlphaBase = 0.0;
-            int iProductType = ThermoConstants.TC_PROD_LNG;
+            int iProductType = ThermoConstants.TC_PROD_LUBE_OIL;
             int iRetVal = ThermoConstants.TC_SUCCESS;
 
             iRetVal = CheckTable60Input(iProductType, dDenBase, dTempObs, dAlphaBase);
@@ -75,7 +75,7 @@ namespace ThermoTabCalc.Source
             double dDenObs;
             double dDenBase = 999.016;
             double dBaseTemp = 20.0;
-            int iProductType = ThermoConstants.TC_PROD_LUBE_OIL;
+            int iProductType = ThermoConstants.TC_PROD_SPECIAL_APPS;
 
 
             dDenObs = Table54Calc.Table54(dTempObs, dDenBase, dAlphaBase, dBaseTemp, iProductType);
@@ -87,7 +87,7 @@ namespace ThermoTabCalc.Source
             double dDenObs;
             double dAlphaBase = 0.0;
             double dBaseTemp = 20.0;
-            int iProductType = ThermoConstants.TC_PROD_LNG;
+            int iProductType = ThermoConstants.TC_PROD_LUBE_OIL;
 
 
             dDenObs = Table54Calc.Table54(dTempObs, dDenBase, dAlphaBase, dBaseTemp, iProductType);
@@ -128,7 +128,7 @@ namespace ThermoTabCalc.Source
                         iRetVal = ThermoConstants.TC_INPRODDENHILIM;
                     }
                     break;
-                case ThermoConstants.TC_PROD_LNG:
+                case ThermoConstants.TC_PROD_LUBE_OIL:
                     if (dDenBase < 798.2)
                     {
                         iRetVal = ThermoConstants.TC_INPRODDENLOLIM;
@@ -138,7 +138,7 @@ namespace ThermoTabCalc.Source
                         iRetVal = ThermoConstants.TC_INPRODDENHILIM;
                     }
                     break;
-                case ThermoConstants.TC_PROD_LUBE_OIL:
+                case ThermoConstants.TC_PROD_SPECIAL_APPS:
                     if (dAlphaBase < 0.000414)
                     {
                         iRetVal = ThermoConstants.TC_INALPHALOLIM;

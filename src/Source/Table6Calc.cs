@@ -313,7 +313,7 @@ namespace ThermoTabCalc.Source
           }
           break;
         case Defines.GEN_LUBE_OIL:
-          if (dDen60 < ThermoConstants.TC_MIN_BASE_DEN_LNG)
+          if (dDen60 < ThermoConstants.TC_MIN_BASE_DEN_LUBE_OIL)
           {
             iRet = Defines.TAB6_INPUT_DEN_LOW;
           }
