@@ -104,8 +104,8 @@ namespace ThermoTabCalc.Source
             double dRemainder = 0.0;
             double dAbsDiff = 0.0;
             double dRounded;
-            double dSmallPenuvation = 1.0E-15;
-            double dTmpProduct = 0.0;
+            double dSmallPerturbation = 1.0E-15;
+            double dTieTolerance = 0.0;
 
             int iSign = 0;
             int iTruncated = 0;
@@ -134,9 +134,9 @@ namespace ThermoTabCalc.Source
 
             // The tie tolerance scales with the normalized value, so representation error such as
             // 23.500000000000004 still counts as a tie.
-            dTmpProduct = dSmallPenuvation * dNormUnrounded;
+            dTieTolerance = dSmallPerturbation * dNormUnrounded;
 
-            if (dAbsDiff <= dTmpProduct)
+            if (dAbsDiff <= dTieTolerance)
             {
                 // Odd truncations step up to the even neighbour. Even ones stay where they are.
                 if ((iTruncated % 2) != 0)

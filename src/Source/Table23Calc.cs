@@ -12,9 +12,9 @@ namespace ThermoTabCalc.Source
         {
             int iRetVal = ThermoConstants.TC_SUCCESS;
 
-            int ProductType = ThermoConstants.TC_PROD_CRUDE_OIL;
+            int iProductType = ThermoConstants.TC_PROD_CRUDE_OIL;
 
-            iRetVal = CheckTable23Input(dTempObs, dRelDenObs, ProductType);
+            iRetVal = CheckTable23Input(dTempObs, dRelDenObs, iProductType);
 
             return iRetVal;
         }
@@ -22,9 +22,9 @@ namespace ThermoTabCalc.Source
         {
             int iRetVal = ThermoConstants.TC_SUCCESS;
 
-            int ProductType = ThermoConstants.TC_PROD_GENERAL_PRD;
+            int iProductType = ThermoConstants.TC_PROD_GENERAL_PRD;
 
-            iRetVal = CheckTable23Input(dTempObs, dRelDenObs, ProductType);
+            iRetVal = CheckTable23Input(dTempObs, dRelDenObs, iProductType);
 
             return iRetVal;
         }
@@ -32,9 +32,9 @@ namespace ThermoTabCalc.Source
         {
             int iRetVal = ThermoConstants.TC_SUCCESS;
 
-            int ProductType = ThermoConstants.TC_PROD_LUBE_OIL;
+            int iProductType = ThermoConstants.TC_PROD_LUBE_OIL;
 
-            iRetVal = CheckTable23Input(dTempObs, dRelDenObs, ProductType);
+            iRetVal = CheckTable23Input(dTempObs, dRelDenObs, iProductType);
 
             return iRetVal;
         }
@@ -131,10 +131,11 @@ namespace ThermoTabCalc.Source
             double dRelDenAt60 = 0.0;
             double dDenAt60 = 0.0;
             double dDenObs = 0.0;
-            double dBaseTemp = 0.0;
+            double dPSIGObs = 0.0;
+            double dAlpha60 = 0.0;
             double dCtl = 0.0;
-            double dPoint = 0.0;
-            double dCorrVp = 0.0;
+            double dCpl = 0.0;
+            double dFp = 0.0;
             double dCtpl = 0.0;
             short shConverge = 0;
 
@@ -142,9 +143,9 @@ namespace ThermoTabCalc.Source
 
 
             // A failed solve returns TC_MISSING_DATA unconverted.
-            if(Table5Calc.ComputeBaseCond(iProductType, dDenObs, dTempObs, dBaseTemp,
-                    dPoint, ref dDenAt60, ref dCtl,
-                    ref dPoint, ref dCorrVp, ref dCtpl, ref shConverge) != ThermoConstants.TC_SUCCESS)
+            if(Table5Calc.ComputeBaseCond(iProductType, dDenObs, dTempObs, dPSIGObs,
+                    dAlpha60, ref dDenAt60, ref dCtl,
+                    ref dCpl, ref dFp, ref dCtpl, ref shConverge) != ThermoConstants.TC_SUCCESS)
             {
                 return ThermoConstants.TC_MISSING_DATA;
             }

@@ -12,9 +12,9 @@ namespace ThermoTabCalc.Source
         {
             int iRetVal = ThermoConstants.TC_SUCCESS;
 
-            int ProductType = ThermoConstants.TC_PROD_CRUDE_OIL;
+            int iProductType = ThermoConstants.TC_PROD_CRUDE_OIL;
 
-            iRetVal = CheckTable24Input(dTempObs, dRelDen60, ProductType);
+            iRetVal = CheckTable24Input(dTempObs, dRelDen60, iProductType);
 
             return iRetVal;
         }
@@ -22,9 +22,9 @@ namespace ThermoTabCalc.Source
         {
             int iRetVal = ThermoConstants.TC_SUCCESS;
 
-            int ProductType = ThermoConstants.TC_PROD_GENERAL_PRD;
+            int iProductType = ThermoConstants.TC_PROD_GENERAL_PRD;
 
-            iRetVal = CheckTable24Input(dTempObs, dRelDen60, ProductType);
+            iRetVal = CheckTable24Input(dTempObs, dRelDen60, iProductType);
 
             return iRetVal;
         }
@@ -39,9 +39,9 @@ namespace ThermoTabCalc.Source
         {
             int iRetVal = ThermoConstants.TC_SUCCESS;
 
-            int ProductType = ThermoConstants.TC_PROD_LUBE_OIL;
+            int iProductType = ThermoConstants.TC_PROD_LUBE_OIL;
 
-            iRetVal = CheckTable24Input(dTempObs, dRelDen60, ProductType);
+            iRetVal = CheckTable24Input(dTempObs, dRelDen60, iProductType);
 
             return iRetVal;
         }
@@ -101,43 +101,43 @@ namespace ThermoTabCalc.Source
         }
         static public double Table24A(double dTempObs, double dRelDen60)
         {
-            double dRelDenObs;
+            double dVCF;
             int iProductType = ThermoConstants.TC_PROD_CRUDE_OIL;
 
-            dRelDenObs = Table24(dTempObs, dRelDen60, iProductType);
+            dVCF = Table24(dTempObs, dRelDen60, iProductType);
 
-            return dRelDenObs;
+            return dVCF;
         }
         static public double Table24B(double dTempObs, double dRelDen60)
         {
-            double dRelDenObs;
+            double dVCF;
             int iProductType = ThermoConstants.TC_PROD_GENERAL_PRD;
 
-            dRelDenObs = Table24(dTempObs, dRelDen60, iProductType);
+            dVCF = Table24(dTempObs, dRelDen60, iProductType);
 
-            return dRelDenObs;
+            return dVCF;
         }
         /// <summary>
-        /// The special applications result depends on alpha; the fixed relative density is passed as it stands.
+        /// The special applications result depends on alpha; a fixed 10 API is passed to table 6.
         /// </summary>
         static public double Table24C(double dTempObs, double dAlpha60)
         {
-            double dRelDenObs;
-            double dRelDen60 = 10.0;
+            double dVCF;
+            double dAPI60 = 10.0;
             int iProductType = ThermoConstants.TC_PROD_SPECIAL_APPS;
 
-            dRelDenObs = Table6Calc.Table6(dTempObs, dRelDen60, dAlpha60, iProductType);
+            dVCF = Table6Calc.Table6(dTempObs, dAPI60, dAlpha60, iProductType);
 
-            return dRelDenObs;
+            return dVCF;
         }
         static public double Table24D(double dTempObs, double dRelDen60)
         {
-            double dRelDenObs;
+            double dVCF;
             int iProductType = ThermoConstants.TC_PROD_LUBE_OIL;
 
-            dRelDenObs = Table24(dTempObs, dRelDen60, iProductType);
+            dVCF = Table24(dTempObs, dRelDen60, iProductType);
 
-            return dRelDenObs;
+            return dVCF;
         }
         /// <summary>
         /// Returns the value ComputeAltCond writes into its sixth argument, evaluated at zero gauge

@@ -99,7 +99,7 @@ namespace ThermoTabCalc.Source
         /// </summary>
         static private double Table53(double dTempObs, double dDenObs, double dAlphaBase, double dBaseTemp, int iProductType)
         {
-            double dTempOffsetObs = 0.0;
+            double dPressObs = 0.0;
             double dFp = 0.0;
             double dCtl = 0.0;
             double dCpl = 0.0;
@@ -107,7 +107,7 @@ namespace ThermoTabCalc.Source
             double dMetDenBase = 0.0;
 
             ComputeBaseCondMetric(iProductType, dDenObs, dTempObs, dBaseTemp,
-                    dTempOffsetObs, ref dAlphaBase, ref dMetDenBase, ref dCtl, ref dCpl, ref dFp, ref dCtpl);
+                    dPressObs, ref dAlphaBase, ref dMetDenBase, ref dCtl, ref dCpl, ref dFp, ref dCtpl);
 
             dMetDenBase = Conversion.RoundCh11(Defines.ROUND_DEN_KG_M, dMetDenBase);
 
@@ -125,7 +125,7 @@ namespace ThermoTabCalc.Source
             double dCplAlt = 0.0;
             double dFpAlt = 0.0;
             double dDenBase60 = 0.0;
-            double dPo = 0.0;
+            double dCtlBase = 0.0;
             double dFp = 0.0;
             double dCtl = 0.0;
             double dCpl = 0.0;
@@ -153,14 +153,14 @@ namespace ThermoTabCalc.Source
             }
 
             // Runs at the base temperature and zero pressure. dMultPreRound receives the 60
-            // °F-to-base factor, and dPo receives the CTL used as divisor below.
+            // °F-to-base factor, and dCtlBase receives the CTL used as divisor below.
             Table6Calc.ComputeAltCond(iProductType, dDenBase60, dMetTempBase, dPressObsPSIG,
-                    ref pdAlphaBase, ref dPo, ref dCplAlt, ref dFpAlt, ref dMultPreRound);
+                    ref pdAlphaBase, ref dCtlBase, ref dCplAlt, ref dFpAlt, ref dMultPreRound);
 
             // Base density is the 60 °F density multiplied by the factor from 60 °F to the metric
             // base temperature.
             pdMetDenBase = dDenBase60 * dMultPreRound;
-            pdCtl = dCtl / dPo;
+            pdCtl = dCtl / dCtlBase;
             pdCpl = dCpl;
             pdFp = ConversionDefines.KPA_TO_PSIG(dFp);
             pdCtpl = pdCtl * dCpl;

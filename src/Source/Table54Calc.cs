@@ -50,47 +50,47 @@ namespace ThermoTabCalc.Source
         }
         static public double Table54A(double dTempObs, double dDenBase)
         {
-            double dDenObs;
+            double dVCF;
             double dAlphaBase = 0.0;
             double dBaseTemp = 15.0;
             int iProductType = ThermoConstants.TC_PROD_CRUDE_OIL;
 
-            dDenObs = Table54(dTempObs, dDenBase, dAlphaBase, dBaseTemp, iProductType);
+            dVCF = Table54(dTempObs, dDenBase, dAlphaBase, dBaseTemp, iProductType);
 
-            return dDenObs;
+            return dVCF;
         }
         static public double Table54B(double dTempObs, double dDenBase)
         {
-            double dDenObs;
+            double dVCF;
             double dAlphaBase = 0.0;
             double dBaseTemp = 15.0;
             int iProductType = ThermoConstants.TC_PROD_GENERAL_PRD;
 
-            dDenObs = Table54(dTempObs, dDenBase, dAlphaBase, dBaseTemp, iProductType);
+            dVCF = Table54(dTempObs, dDenBase, dAlphaBase, dBaseTemp, iProductType);
 
-            return dDenObs;
+            return dVCF;
         }
         static public double Table54C(double dTempObs, double dAlphaBase)
         {
-            double dDenObs;
+            double dVCF;
             double dDenBase = 999.016;
             double dBaseTemp = 15.0;
             int iProductType = ThermoConstants.TC_PROD_SPECIAL_APPS;
 
-            dDenObs = Table54(dTempObs, dDenBase, dAlphaBase, dBaseTemp, iProductType);
+            dVCF = Table54(dTempObs, dDenBase, dAlphaBase, dBaseTemp, iProductType);
 
-            return dDenObs;
+            return dVCF;
         }
         static public double Table54D(double dTempObs, double dDenBase)
         {
-            double dDenObs;
+            double dVCF;
             double dAlphaBase = 0.0;
             double dBaseTemp = 15.0;
             int iProductType = ThermoConstants.TC_PROD_LUBE_OIL;
 
-            dDenObs = Table54(dTempObs, dDenBase, dAlphaBase, dBaseTemp, iProductType);
+            dVCF = Table54(dTempObs, dDenBase, dAlphaBase, dBaseTemp, iProductType);
 
-            return dDenObs;
+            return dVCF;
         }
         /// <summary>
         /// Also used by Table 60 with a 20 °C base. Returns the CTL ratio at zero pressure, rounded
@@ -98,13 +98,13 @@ namespace ThermoTabCalc.Source
         /// </summary>
         static public double Table54(double dTempObs, double dDenBase, double dAlphaBase, double dBaseTemp, int iProductType)
         {
-            double dAllowZero = 0.0;
+            double dAltPress = 0.0;
             double dCtl = 0.0;
             double dCpl = 0.0;
             double dFp = 0.0;
             double dCtpl = 0.0;
 
-            if (ComputeAltCondMetric(iProductType, dDenBase, dBaseTemp, dTempObs, dAllowZero,
+            if (ComputeAltCondMetric(iProductType, dDenBase, dBaseTemp, dTempObs, dAltPress,
                     ref dAlphaBase, ref dCtl, ref dCpl, ref dFp, ref dCtpl) == ThermoConstants.TC_SUCCESS)
             {
                 dCtl = Conversion.RoundCh11(Defines.ROUND_CORR_CTL, dCtl);

@@ -79,7 +79,7 @@ namespace ThermoTabCalc.Source
         /// </summary>
         static private double Table59(double dTempObs, double dDenObs, double dAlphaBase, double dBaseTemp, int iProductType)
         {
-            double dTempOffsetObs = 0.0;
+            double dPressObs = 0.0;
             double dFp = 0.0;
             double dCtl = 0.0;
             double dCpl = 0.0;
@@ -88,7 +88,7 @@ namespace ThermoTabCalc.Source
 
 
             Table53Calc.ComputeBaseCondMetric(iProductType, dDenObs, dTempObs, dBaseTemp,
-                    dTempOffsetObs, ref dAlphaBase, ref dMetDenBase, ref dCtl, ref dCpl, ref dFp, ref dCtpl);
+                    dPressObs, ref dAlphaBase, ref dMetDenBase, ref dCtl, ref dCpl, ref dFp, ref dCtpl);
 
 
             dMetDenBase = Conversion.RoundCh11(Defines.ROUND_DEN_KG_M, dMetDenBase);

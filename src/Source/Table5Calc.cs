@@ -98,7 +98,7 @@ namespace ThermoTabCalc.Source
             double dCpl = 0.0;
             double dFp = 0.0;
             double dCtpl = 0.0;
-            double dAPIObsTmp = 0.0;
+            double dAPI60 = 0.0;
             double dPSIGObs = 0.0;
 
             short shConverge = 0;
@@ -108,16 +108,14 @@ namespace ThermoTabCalc.Source
             if (ComputeBaseCond(iProdType, dDenObs, dTempObs, dPSIGObs, dAlpha60, ref dDen60,
                ref dCtl, ref dCpl, ref dFp, ref dCtpl, ref shConverge) != ThermoConstants.TC_SUCCESS)
             {
-                dAPIObsTmp = ThermoConstants.TC_MISSING_DATA;
-
-                return dAPIObsTmp;
+                return ThermoConstants.TC_MISSING_DATA;
             }
 
-            dAPIObsTmp = ConversionDefines.DEN60_TO_API(dDen60);
+            dAPI60 = ConversionDefines.DEN60_TO_API(dDen60);
 
-            dAPIObsTmp = Conversion.RoundCh11(Defines.ROUND_DEN_API, dAPIObsTmp);
+            dAPI60 = Conversion.RoundCh11(Defines.ROUND_DEN_API, dAPI60);
 
-            return dAPIObsTmp;
+            return dAPI60;
         }
 
 
@@ -129,7 +127,7 @@ namespace ThermoTabCalc.Source
         static public int ComputeBaseCond(int iProdType, double dDenObs, double dTempObs, double dPSIGObs, double dAlpha60,
                                                     ref double pdDen60, ref double pdCtl, ref double pdCpl, ref double pdFp, ref double pdCtpl, ref short pshConverge)
         {
-            double dDenObsTmp = 0.0;
+            double dDen60Guess = 0.0;
 
             double dCtlTmp = 0.0;
             double dDenTestVal = 0.0;
@@ -172,7 +170,7 @@ namespace ThermoTabCalc.Source
                     return (ThermoConstants.TC_FAILURE);
             }
 
-            if (GetInitialGuessDen60(iProdType, dDenObs, out dDenObsTmp) != ThermoConstants.TC_SUCCESS)
+            if (GetInitialGuessDen60(iProdType, dDenObs, out dDen60Guess) != ThermoConstants.TC_SUCCESS)
             {
                 pdDen60 = ThermoConstants.TC_MISSING_DATA;
                 pdCtl = ThermoConstants.TC_MISSING_DATA;
@@ -187,7 +185,7 @@ namespace ThermoTabCalc.Source
             // and stops once the mismatch is below 1e-6.
             do
             {
-                dDenTestVal = dDenObsTmp;
+                dDenTestVal = dDen60Guess;
 
                 /* compute table 6 values */
                 Table6Calc.ComputeAltCond(iProdType, dDenTestVal, dTempObs, dPSIGObs, ref dAlpha60, ref dCtlTmp,
@@ -199,7 +197,7 @@ namespace ThermoTabCalc.Source
                 }
                 else
                 {
-                    dDenObsTmp = ReviseDen60Estimate(iProdType, dAlpha60, dTempObs, dCpl60Tmp,
+                    dDen60Guess = ReviseDen60Estimate(iProdType, dAlpha60, dTempObs, dCpl60Tmp,
                                             dPSIGObs, dFpTmp, dDenObs, dCtlTmp, dDenTestVal);
                 }
                 shIterCnt++;
@@ -281,58 +279,58 @@ namespace ThermoTabCalc.Source
         /// which beats a temperature error. The arrays are indexed by product type, so only types
         /// 0..2 may reach the density check.
         /// </summary>
-        static private int CheckComputeBaseCondInput(int iDProdType, double dDenObs, double dTempObs, double dPSIGObs,
+        static private int CheckComputeBaseCondInput(int iProdType, double dDenObs, double dTempObs, double dPSIGObs,
                                              double dAlpha60)
         {
-            int IRetVal = ThermoConstants.TC_SUCCESS;
+            int iRetVal = ThermoConstants.TC_SUCCESS;
 
             double[] dMinDenObs = { 470.5, 470.4, 714.3 };
             double[] dMaxDenObs = { 1201.8, 1209.5, 1208.3 };
 
             if (dTempObs < -58.0)
             {
-                IRetVal = ThermoConstants.TC_INTEMPLOLIM;
+                iRetVal = ThermoConstants.TC_INTEMPLOLIM;
             }
             else if (dTempObs > 302.0)
             {
-                IRetVal = ThermoConstants.TC_INTEMPHILIM;
+                iRetVal = ThermoConstants.TC_INTEMPHILIM;
             }
 
             if (dPSIGObs < ThermoConstants.TC_MIN_PSI)
             {
-                IRetVal = ThermoConstants.TC_INPRESSLOLIM;
+                iRetVal = ThermoConstants.TC_INPRESSLOLIM;
             }
             else if (dPSIGObs > ThermoConstants.TC_MAX_PSI)
             {
-                IRetVal = ThermoConstants.TC_INPRESSHILIM;
+                iRetVal = ThermoConstants.TC_INPRESSHILIM;
             }
 
-            if (iDProdType != ThermoConstants.TC_PROD_SPECIAL_APPS)
+            if (iProdType != ThermoConstants.TC_PROD_SPECIAL_APPS)
             {
-                if (dDenObs < dMinDenObs[iDProdType])
+                if (dDenObs < dMinDenObs[iProdType])
                 {
-                    IRetVal = ThermoConstants.TC_INPRODDENLOLIM;
+                    iRetVal = ThermoConstants.TC_INPRODDENLOLIM;
                 }
-                else if (dDenObs > dMaxDenObs[iDProdType])
+                else if (dDenObs > dMaxDenObs[iProdType])
                 {
-                    IRetVal = ThermoConstants.TC_INPRODDENHILIM;
+                    iRetVal = ThermoConstants.TC_INPRODDENHILIM;
                 }
             }
 
-            if (iDProdType == ThermoConstants.TC_PROD_SPECIAL_APPS)
+            if (iProdType == ThermoConstants.TC_PROD_SPECIAL_APPS)
             {
                 if (dAlpha60 < 0.00023)
                 {
-                    IRetVal = ThermoConstants.TC_INALPHALOLIM;
+                    iRetVal = ThermoConstants.TC_INALPHALOLIM;
                 }
                 else if (dAlpha60 > 0.00093)
                 {
-                    IRetVal = ThermoConstants.TC_INALPHAHILIM;
+                    iRetVal = ThermoConstants.TC_INALPHAHILIM;
                 }
             }
 
 
-            return (IRetVal);
+            return (iRetVal);
         }
         /// <summary>
         /// Starts from the observed density, clamped into the allowed base density range for the

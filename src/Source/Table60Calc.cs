@@ -48,51 +48,51 @@ namespace ThermoTabCalc.Source
         }
         static public double Table60A(double dTempObs, double dDenBase)
         {
-            double dDenObs;
+            double dVCF;
             double dAlphaBase = 0.0;
             double dBaseTemp = 20.0;
             int iProductType = ThermoConstants.TC_PROD_CRUDE_OIL;
 
 
-            dDenObs = Table54Calc.Table54(dTempObs, dDenBase, dAlphaBase, dBaseTemp, iProductType);
+            dVCF = Table54Calc.Table54(dTempObs, dDenBase, dAlphaBase, dBaseTemp, iProductType);
 
-            return dDenObs;
+            return dVCF;
         }
         static public double Table60B(double dTempObs, double dDenBase)
         {
-            double dDenObs;
+            double dVCF;
             double dAlphaBase = 0.0;
             double dBaseTemp = 20.0;
             int iProductType = ThermoConstants.TC_PROD_GENERAL_PRD;
 
 
-            dDenObs = Table54Calc.Table54(dTempObs, dDenBase, dAlphaBase, dBaseTemp, iProductType);
+            dVCF = Table54Calc.Table54(dTempObs, dDenBase, dAlphaBase, dBaseTemp, iProductType);
 
-            return dDenObs;
+            return dVCF;
         }
         static public double Table60C(double dTempObs, double dAlphaBase)
         {
-            double dDenObs;
+            double dVCF;
             double dDenBase = 999.016;
             double dBaseTemp = 20.0;
             int iProductType = ThermoConstants.TC_PROD_SPECIAL_APPS;
 
 
-            dDenObs = Table54Calc.Table54(dTempObs, dDenBase, dAlphaBase, dBaseTemp, iProductType);
+            dVCF = Table54Calc.Table54(dTempObs, dDenBase, dAlphaBase, dBaseTemp, iProductType);
 
-            return dDenObs;
+            return dVCF;
         }
         static public double Table60D(double dTempObs, double dDenBase)
         {
-            double dDenObs;
+            double dVCF;
             double dAlphaBase = 0.0;
             double dBaseTemp = 20.0;
             int iProductType = ThermoConstants.TC_PROD_LUBE_OIL;
 
 
-            dDenObs = Table54Calc.Table54(dTempObs, dDenBase, dAlphaBase, dBaseTemp, iProductType);
+            dVCF = Table54Calc.Table54(dTempObs, dDenBase, dAlphaBase, dBaseTemp, iProductType);
 
-            return dDenObs;
+            return dVCF;
         }
         static private int CheckTable60Input(int iProductType, double dDenBase, double dTempObs, double dAlphaBase)
         {

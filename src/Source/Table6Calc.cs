@@ -112,13 +112,13 @@ namespace ThermoTabCalc.Source
     public static double Table6A(double dTempObs, double dAPI60)
     {
       double dAlpha60 = 0.0;
-      double dItemp = 0;
+      double dVCF = 0;
       // TAB_6A has the same value (0) as GEN_CRUDE_OIL. The product type switch in the checker and
       // in the coefficient selection therefore treats them the same.
       int iProdType = Defines.TAB_6A;
 
-      dItemp = Table6(dTempObs, dAPI60, dAlpha60, iProdType);
-      return dItemp;
+      dVCF = Table6(dTempObs, dAPI60, dAlpha60, iProdType);
+      return dVCF;
     } /* End Table6A */
 
 
@@ -132,11 +132,11 @@ namespace ThermoTabCalc.Source
     public static double Table6B(double dTempObs, double dAPI60)
     {
       double dAlpha60 = 0.0;
-      double dItemp = 0;
+      double dVCF = 0;
       int iProdType = Defines.TAB_6B;
 
-      dItemp = Table6(dTempObs, dAPI60, dAlpha60, iProdType);
-      return dItemp;
+      dVCF = Table6(dTempObs, dAPI60, dAlpha60, iProdType);
+      return dVCF;
     } /* End Table6B */
 
 
@@ -152,12 +152,12 @@ namespace ThermoTabCalc.Source
       // This value is passed in the API position of Table6, so it is treated as 10 API and
       // converted to a density. That density then only feeds the compressibility term, which does
       // not reach the returned CTL.
-      double dDen60 = 10.0; /* Default sent to function, used for special applications */
-      double dItemp = 0;
+      double dAPI60 = 10.0; /* Default sent to function, used for special applications */
+      double dVCF = 0;
       int iProdType = Defines.SPECIAL_APPS;
 
-      dItemp = Table6(dTempObs, dDen60, dAlpha60, iProdType);
-      return dItemp;
+      dVCF = Table6(dTempObs, dAPI60, dAlpha60, iProdType);
+      return dVCF;
     } /* End Table6C */
 
 
@@ -171,13 +171,13 @@ namespace ThermoTabCalc.Source
     public static double Table6D(double dTempObs, double dAPI60)
     {
       double dAlpha60 = 0.0;
-      double dItemp = 0;
+      double dVCF = 0;
       // GEN_LUBE_OIL (2) reaches the final else branch of the coefficient selection, which is
       // where the table 6D coefficients are set.
       int iProdType = Defines.GEN_LUBE_OIL;
 
-      dItemp = Table6(dTempObs, dAPI60, dAlpha60, iProdType);
-      return dItemp;
+      dVCF = Table6(dTempObs, dAPI60, dAlpha60, iProdType);
+      return dVCF;
     } /* End Table6D */
 
 
@@ -440,16 +440,16 @@ namespace ThermoTabCalc.Source
     /// <returns>volume correction factor</returns>
     private static double ComputeCtl(double dAltTempIPTS68, double dAlpha60)
     {
-      double dItemp = 0, dStemp;
+      double dCtl = 0, dTempDiff;
 
       // The reference temperature is slightly offset from 60 to put it on the same temperature
       // scale as the converted input.
-      dStemp = dAltTempIPTS68 - 60.0068749;
-      // CTL equals exactly 1.0 when dStemp is 0. It falls below 1 above the reference temperature
+      dTempDiff = dAltTempIPTS68 - 60.0068749;
+      // CTL equals exactly 1.0 when dTempDiff is 0. It falls below 1 above the reference temperature
       // and rises above 1 below it.
-      dItemp = System.Math.Exp(-1.0 * dAlpha60 * dStemp * (1.0 + 0.8 * dAlpha60 * (dStemp + 0.01374979547)));
+      dCtl = System.Math.Exp(-1.0 * dAlpha60 * dTempDiff * (1.0 + 0.8 * dAlpha60 * (dTempDiff + 0.01374979547)));
 
-      return dItemp;
+      return dCtl;
     } /* End ComputeCtl */
 
 
