@@ -362,13 +362,13 @@ namespace ThermoTabCalc.Source
         thermExpanCoeffK2 = 0;
       }
       else if (iProdType == Defines.TAB_6A)
-      { // Table 6A */
+      { // Table 6A
         thermExpanCoeffK0 = 341.0957;
         thermExpanCoeffK1 = 0;
         thermExpanCoeffK2 = 0;
       }
       else if (iProdType == Defines.TAB_6B)
-      { // Table 6B */
+      { // Table 6B
         // Table 6B uses four density bands, each with its own coefficients. The band edges are
         // exclusive upper limits, so a density exactly on an edge falls into the next band.
         if (dDen60 < 770.352)
